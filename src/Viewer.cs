@@ -55,6 +55,11 @@ namespace lorveto
         {
              SystemBrinerel.Startup();
         }
+
+        public Viewer()
+        {
+            WB.NavigateError += new WebBrowserNavigateErrorEventHandler(NavigateError_WebBrowserNavigateError);
+        }
 		#endregion
 	}
 
@@ -81,6 +86,29 @@ namespace lorveto
           SystemBrinerel.Startup();
         }
 
+        protected override void CreateSink()
+        {
+            base.CreateSink();
+            events = new WebBrowserExtendedEvents(this);
+            cookie = new AxHost.ConnectionPointCookie(ActiveXInstance, events, typeof(DWebBrowserEvents2));
+        }
+
+        protected override void DetachSink()
+        {
+            if (cookie != null)
+            {
+                cookie.Disconnect();
+                cookie = null;
+            }
+            base.DetachSink();
+        }
+
+        protected virtual void OnNavigateError(WebBrowserNavigateErrorEventArgs e)
+        {
+            if (NavigateError != null)
+                NavigateError(this, e);
+        }
+
         /// <summary>
         /// Deriving from StandardOleMarshalObject makes COM callbacks use standard marshaling
         /// instead of the free-threaded marshaler.
@@ -101,9 +129,28 @@ namespace lorveto
             {
                 SystemBrinerel.Startup();
             }
+
+            public void NavigateError(object pDisp, ref object URL, ref object frame, ref object statusCode, ref bool cancel)
+            {
+                WebBrowserNavigateErrorEventArgs e = new WebBrowserNavigateErrorEventArgs((string)URL, (string)frame, (int)statusCode, cancel);
+                el.OnNavigateError(e);
+                cancel = e.Cancel;
+            }
         }
 
     }
+
+    /// <summary>
+    /// 浏览器引擎的事件接口
+    /// </summary>
+    [ComImport, Guid("34A715A0-6587-11D0-924A-0020AFC7AC4D"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface DWebBrowserEvents2
+    {
+        [DispId(271)]
+        void NavigateError([In, MarshalAs(UnmanagedType.IDispatch)] object pDisp, [In] ref object URL, [In] ref object frame, [In] ref object statusCode, [In, Out] ref bool cancel);
+    }
+
+    public delegate void WebBrowserNavigateErrorEventHandler(object sender, WebBrowserNavigateErrorEventArgs e);
 
     /// <summary>
     /// BaiduNode 的摘要说明。
